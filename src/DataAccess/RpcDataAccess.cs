@@ -15,7 +15,7 @@ namespace Ixvevo.Bridge.Client.SDKs.RegistrationSDK.DataAccess
         /// One client per process, shared by every RegistrationHelper; it is created once when the
         /// type is first used.
         /// </summary>
-        private static RpcClient client = RpcClient.GetClientForEndpoint(rpcClientEndPointName);
+        private static RpcClient.RpcClient client = RpcClient.RpcClient.GetClientForEndpoint(rpcClientEndPointName);
 
         public async Task<string> RunCommandAsync(RegistrationCommands command, string requestMessage)
            
