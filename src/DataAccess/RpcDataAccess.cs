@@ -35,8 +35,8 @@ namespace Ixvevo.Bridge.Client.SDKs.RegistrationSDK.DataAccess
                 }
                 else
                 {
-                    // A status missing from ErrorMessages surfaces as KeyNotFoundException.
-                    throw new HsaClientException(RegistrationErrors.ErrorMessages[result.Status]);
+                    // A status missing from ErrorMessages is reported with its code.
+                    throw new HsaClientException(RegistrationErrors.ErrorMessages.TryGetValue(result.Status, out string errorMessage) ? errorMessage : "Service returned an unknown status. Code: " + result.Status);
                 }
             }
             else

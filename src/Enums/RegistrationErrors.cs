@@ -18,8 +18,7 @@ namespace Ixvevo.Bridge.Client.SDKs.RegistrationSDK.Enums
         public static int JsonParserError = ErrorParser.ServiceApplicationErrorCode(3);
 
         /// <summary>
-        /// Any status not listed here makes the lookup in RpcDataAccess throw KeyNotFoundException
-        /// instead of HsaClientException.
+        /// Any status not listed here is reported by RpcDataAccess as HsaClientException with its code.
         /// </summary>
         public static Dictionary<int, string> ErrorMessages = new Dictionary<int, string>()
         {
