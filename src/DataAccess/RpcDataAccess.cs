@@ -29,7 +29,7 @@ namespace Ixvevo.Bridge.Client.SDKs.RegistrationSDK.DataAccess
                 // The enum's numeric value is the command id the service dispatches on, so those
                 // values must not be renumbered.
                 var result = await client.ExecuteCommandAsync(registrationServiceName, (uint)command, requestMessage);
-                if (result.Status == 0)
+                if (result.Status == RegistrationErrors.HpHsaSuccess)
                 {
                     responseMessage = result.Message;
                 }
