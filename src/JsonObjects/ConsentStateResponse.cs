@@ -1,4 +1,5 @@
 using Newtonsoft.Json;
+using Ixvevo.Bridge.Client.SDKs.RegistrationSDK.Enums;
 
 namespace Ixvevo.Bridge.Client.SDKs.RegistrationSDK.JsonObjects
 {
@@ -12,7 +13,7 @@ namespace Ixvevo.Bridge.Client.SDKs.RegistrationSDK.JsonObjects
         /// <summary>
         /// Defaults to 2 so a reply lacking "result" deserializes as ConsentState.Unknown.
         /// </summary>
-        private int result = 2;
+        private int result = (int)ConsentState.Unknown;
 
         public ConsentStateResponse()
         {

@@ -1,4 +1,5 @@
 using Newtonsoft.Json;
+using Ixvevo.Bridge.Client.SDKs.RegistrationSDK.Enums;
 
 namespace Ixvevo.Bridge.Client.SDKs.RegistrationSDK.JsonObjects
 {
@@ -13,7 +14,7 @@ namespace Ixvevo.Bridge.Client.SDKs.RegistrationSDK.JsonObjects
         /// Defaults to 99 so a reply lacking "result" deserializes as
         /// RegistrationTransmission.Unknown.
         /// </summary>
-        private int result = 99;
+        private int result = (int)RegistrationTransmission.Unknown;
 
         public RegistrationResponse()
         {
